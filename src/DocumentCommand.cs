@@ -5,6 +5,7 @@ using Daldevel.Hub.Interoperability.Entities;
 using Daldevel.Hub.Interoperability.Entities.Entries;
 using Daldevel.Hub.Interoperability.Entities.Entries.Constants.Properties;
 using Daldevel.Hub.Interoperability.Handler;
+using Daldevel.Hub.Interoperability.Tool;
 using Daldevel.Utils;
 using System;
 using System.Collections.Generic;
@@ -36,10 +37,10 @@ namespace Daldevel.Hub.CLI.Commands
         /// The arguments read are ID, a Guid string, and TargetFolderPath; any other key is
         /// ignored.
         /// </summary>
+        [CommandName(CommandName = "Download-Entry-Document")]
         public bool DownloadDocument(KeyValuePair<string, string>[] args, string outputPath)
         {
-            // With no arguments it prints help for "Download", which Help does not match, so the
-            // result is false.
+            // With no arguments it prints help for "Download", the arguments that it reads.
             if (args.IsEmpty())
             {
                 return Help(new KeyValuePair<string, string>[] { new KeyValuePair<string, string>("Download", string.Empty) }, outputPath);
@@ -85,7 +86,7 @@ namespace Daldevel.Hub.CLI.Commands
             {
                 // The file name comes from the server, so the joined path is checked before
                 // anything is written.
-                string p = targetPath + "\\" + request.Data.Filename;
+                string p = Path.Combine(targetPath, request.Data.Filename);
 
                 // This rejects names such as "..\x" that would resolve outside the target folder.
                 if (!IsInsideFolder(targetPath, p))
@@ -132,6 +133,14 @@ namespace Daldevel.Hub.CLI.Commands
 
             foreach (var arg in args)
             {
+                if (arg.Key == "Download")
+                {
+                    Console.WriteLine("Arguments :");
+                    Console.WriteLine("- ID");
+                    Console.WriteLine("- TargetFolderPath");
+                    return true;
+                }
+
                 if (arg.Key == "Add" || arg.Key == "Update")
                 {
                     Console.WriteLine("Properties for Document entry :");

@@ -65,7 +65,7 @@ namespace Daldevel.Hub.CLI.Commands
                     Console.WriteLine("- IMAPSSL3 (0: No, 1: Yes)");
                     Console.WriteLine("- IMAPAuth (0: AppleToken, 1: HTTPMD5Digest, 2: MD5ChallengeResponse, 3: NTLM, 4: Password)");
                     Console.WriteLine("- SMTPHostName");
-                    Console.WriteLine("- SMTPPPort");
+                    Console.WriteLine("- SMTPPort");
                     Console.WriteLine("- SMTPUsername");
                     Console.WriteLine("- SMTPPassword");
                     Console.WriteLine("- SMTPSSL3 (0: No, 1: Yes)");

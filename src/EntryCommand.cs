@@ -187,10 +187,10 @@ namespace Daldevel.Hub.CLI.Commands
             // the empty check below runs.
             var entryID = new Guid(args.FirstOrDefault(a => a.Key == "ID").Value);
 
-            // The warning is printed, but execution continues with the empty ID.
             if (entryID == Guid.Empty)
             {
                 Console.WriteLine("You need an ID to update");
+                return false;
             }
 
             var assetEntryByIdResult = CLIHubManager.instance.GetAssetEntry(entryID, false);

@@ -84,6 +84,22 @@ namespace Daldevel.Hub.CLI.Commands
         }
 
         /// <summary>
+        /// Indexed keys such as Mode1 or SourcePort2 set that forward's property; other keys go on to
+        /// the shared handling.
+        /// </summary>
+        protected override bool HandleSpecificProperties<T>(KeyValuePair<string, string> arg, ref T entryToAdd)
+        {
+            var portForward = entryToAdd as SSHPortForwardEntry;
+            var property = typeof(PropPortForward).GetProperty(arg.Key.TrimEnd('1', '2', '3', '4', '5', '6', '7', '8', '9', '0'));
+
+            if (property == null || !HandlePortForwardProperty(arg.Key, portForward, out var portForwardIndex))
+                return false;
+
+            property.SetValue(portForward.PortForwards[portForwardIndex - 1], arg.Value);
+            return true;
+        }
+
+        /// <summary>
         /// Splits a key such as "SourcePort2" into its name and its 1-based index, and makes sure a
         /// forward exists to hold that index.
         /// </summary>

@@ -16,17 +16,17 @@ namespace Daldevel.Hub.CLI.Commands
         public bool WhoAmI(KeyValuePair<string, string>[] args, string outputPath)
         {
             string userData;
-            // Looks up the "usr" claim decoded from the access token; claim lookup ignores case.
+            // Looks up the "usr" claim decoded from the id token; claim lookup ignores case.
             if (AuthenticationManager.AuthenticationResult.UserData.TryGetValue("usr", out userData))
             {
                 // The claim is written as a JSON string, so it is quoted in the output.
                 ConsoleCLIHubHelper.WriteCommandResponse(Newtonsoft.Json.JsonConvert.SerializeObject(userData), outputPath);
+                return true;
             }
             else
             {
                 Console.WriteLine("We can't found the user connected");
             }
-            // Returns false on both paths.
             return false;
         }
     }

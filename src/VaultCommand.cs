@@ -242,9 +242,8 @@ namespace Daldevel.Hub.CLI.Commands
                     if (resultEntry.Success)
                         entryList.Add(resultEntry.Data);
 
-                    // Progress uses the zero-based index, so the last report shows i = count - 1,
-                    // not count.
-                    ConsoleCLIHubHelper.ShowPercentProgress("Processing...", i, count);
+                    // Progress counts the entries done, so the last report shows 100%.
+                    ConsoleCLIHubHelper.ShowPercentProgress("Processing...", i + 1, count);
                 }
 
                 response = Tool.BuildResponse(entryList.ToArray());

@@ -60,9 +60,9 @@ namespace Daldevel.Hub.CLI.Entitites
 
         private void SetUserDataFromIDToken()
         {
-            // Reads the access token, not the id token, and only parses it without validating the
-            // signature; a malformed token throws here.
-            var jwtToken = (new JwtSecurityTokenHandler()).ReadJwtToken(AccessToken);
+            // Only parses the id token without validating the signature; a malformed token throws
+            // here.
+            var jwtToken = (new JwtSecurityTokenHandler()).ReadJwtToken(IDToken);
 
             // Claim names compare case-insensitively, so "usr" and "USR" hit the same entry; each
             // claim value is flattened with ToString.
