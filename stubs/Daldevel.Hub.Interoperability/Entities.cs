@@ -36,10 +36,6 @@ namespace Daldevel.Hub.Interoperability.Entities
     public class EntrySummary
     {
         public Guid ID { get; set; }
-
-        public string Name { get; set; }
-
-        public string EntryType { get; set; }
     }
 }
 

@@ -108,12 +108,7 @@ namespace Daldevel.Hub.Interoperability
             if (!store.Vaults.Any(v => v.ID == vaultId))
                 return Failure<EntrySummary[]>("Vault not found.", vaultId);
 
-            var summaries = store.Entries.Where(e => (Guid)e["VaultID"] == vaultId).Select(e => new EntrySummary
-            {
-                ID = (Guid)e["ID"],
-                Name = (string)e["Name"],
-                EntryType = ConvertAssetEntryToHubEntry(e).GetEntryTypeName()
-            });
+            var summaries = store.Entries.Where(e => (Guid)e["VaultID"] == vaultId).Select(e => new EntrySummary { ID = (Guid)e["ID"] });
 
             return new Result<EntrySummary[]> { Success = true, Data = summaries.ToArray() };
         }

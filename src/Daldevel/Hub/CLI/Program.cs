@@ -29,10 +29,11 @@ namespace Daldevel.Hub.CLI
             }
 
             // Commands are found as the Help command finds their names.
-            var method = Assembly.GetExecutingAssembly().GetTypes()
+            var (method, commandAttribute) = Assembly.GetExecutingAssembly().GetTypes()
                 .Where(w => w.GetCustomAttributes().OfType<CommandClassAttribute>().Any())
                 .SelectMany(type => type.GetMethods())
-                .FirstOrDefault(m => m.GetCustomAttributes().OfType<CommandNameAttribute>().FirstOrDefault()?.CommandName == commandName);
+                .Select(m => (m, m.GetCustomAttributes().OfType<CommandNameAttribute>().FirstOrDefault()))
+                .FirstOrDefault(c => c.Item2?.CommandName == commandName);
 
             if (method == null)
             {
@@ -42,7 +43,7 @@ namespace Daldevel.Hub.CLI
 
             try
             {
-                if (method.GetCustomAttributes().OfType<CommandNameAttribute>().First().NeedConnectToHub && !CLIHubManager.ConnectHub())
+                if (commandAttribute.NeedConnectToHub && !CLIHubManager.ConnectHub())
                     return 1;
 
                 var command = method.IsStatic ? null : Activator.CreateInstance(method.ReflectedType);
