@@ -183,9 +183,8 @@ namespace Daldevel.Hub.CLI.Commands
                 Console.WriteLine($"Update {entryEmpty.GetEntryTypeName()} entry...");
             }
 
-            // A missing ID key gives a null Value, and the Guid constructor throws on null before
-            // the empty check below runs.
-            var entryID = new Guid(args.FirstOrDefault(a => a.Key == "ID").Value);
+            // A missing ID key counts as the empty ID, which the check below refuses.
+            var entryID = new Guid(args.FirstOrDefault(a => a.Key == "ID").Value ?? Guid.Empty.ToString());
 
             if (entryID == Guid.Empty)
             {

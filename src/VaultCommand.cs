@@ -236,11 +236,13 @@ namespace Daldevel.Hub.CLI.Commands
                 for (var i = 0; i < count; i++)
                 {
                     // Each entry is fetched one at a time, so N summaries cost N more calls;
-                    // entries that fail to load are silently left out.
+                    // an entry that fails to load is left out, and its error is written.
                     var resultEntry = CLIHubManager.instance.GetEntry(result.Data[i].ID, true);
 
                     if (resultEntry.Success)
                         entryList.Add(resultEntry.Data);
+                    else
+                        ConsoleCLIHubHelper.WriteErrorMessage(resultEntry.Message, resultEntry.DetailedMessage);
 
                     // Progress counts the entries done, so the last report shows 100%.
                     ConsoleCLIHubHelper.ShowPercentProgress("Processing...", i + 1, count);
