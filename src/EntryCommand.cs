@@ -183,8 +183,10 @@ namespace Daldevel.Hub.CLI.Commands
                 Console.WriteLine($"Update {entryEmpty.GetEntryTypeName()} entry...");
             }
 
-            // A missing ID key counts as the empty ID, which the check below refuses.
-            var entryID = new Guid(args.FirstOrDefault(a => a.Key == "ID").Value ?? Guid.Empty.ToString());
+            // A missing ID key, or one given with no value, counts as the empty ID, which the check
+            // below refuses.
+            var entryIDValue = args.FirstOrDefault(a => a.Key == "ID").Value;
+            var entryID = string.IsNullOrEmpty(entryIDValue) ? Guid.Empty : new Guid(entryIDValue);
 
             if (entryID == Guid.Empty)
             {

@@ -24,6 +24,7 @@ namespace Daldevel.Hub.CLI.Tests
         [InlineData("Update-Vault", "-Name", "x", "ID argument is required.")]
         [InlineData("Update-Entry-Alarm", "-ID", "00000000-0000-0000-0000-000000000000", "You need an ID to update")]
         [InlineData("Update-Entry-Alarm", "-Name", "x", "You need an ID to update")]
+        [InlineData("Update-Entry-Alarm", "-ID", "", "You need an ID to update")]
         public void RequiredID_LeftOut_StopsWithItsMessage(string command, string key, string value, string message)
         {
             var (code, output) = Run(command, key, value);
