@@ -33,10 +33,10 @@ namespace Daldevel.Hub.CLI.Commands
                 foreach (var method in type.GetMethods())
                 {
                     // Only the first CommandName on a method is listed.
-                    var xx = method.GetCustomAttributes().OfType<CommandNameAttribute>()
+                    var commandAttribute = method.GetCustomAttributes().OfType<CommandNameAttribute>()
                         .FirstOrDefault();
-                    if (xx != null) 
-                        commands.Add(xx.CommandName);
+                    if (commandAttribute != null) 
+                        commands.Add(commandAttribute.CommandName);
                 }
             }
             

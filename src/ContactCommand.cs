@@ -41,15 +41,15 @@ namespace Daldevel.Hub.CLI.Commands
                 return true;
             }
 
-            foreach (var postValue in args)
+            foreach (var arg in args)
             {
                 // Keys are matched case-sensitively, so "add" is not accepted; the first matching
                 // key prints the list and stops.
-                if (postValue.Key == "Add" || postValue.Key == "Update")
+                if (arg.Key == "Add" || arg.Key == "Update")
                 {
                     Console.WriteLine("Properties for Contact entry :");
                     // Shared entry properties print before the contact-specific ones.
-                    BaseHelp(postValue.Key);
+                    BaseHelp(arg.Key);
                     Console.WriteLine("- FirstName");
                     Console.WriteLine("- Gender (0: Unspecified, 1: Male, 2: Female)");
                     Console.WriteLine("- MiddleName");

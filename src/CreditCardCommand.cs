@@ -40,13 +40,13 @@ namespace Daldevel.Hub.CLI.Commands
                 return true;
             }
 
-            foreach (var postValue in args)
+            foreach (var arg in args)
             {
                 // Case-sensitive match; only the first "Add" or "Update" is acted on.
-                if (postValue.Key == "Add" || postValue.Key == "Update")
+                if (arg.Key == "Add" || arg.Key == "Update")
                 {
                     Console.WriteLine("Properties for Credit Card entry :");
-                    BaseHelp(postValue.Key);
+                    BaseHelp(arg.Key);
                     Console.WriteLine("- CardOwner");
                     Console.WriteLine("- CardType");
                     Console.WriteLine("- CardNumber");

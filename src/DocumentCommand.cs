@@ -86,18 +86,18 @@ namespace Daldevel.Hub.CLI.Commands
             {
                 // The file name comes from the server, so the joined path is checked before
                 // anything is written.
-                string p = Path.Combine(targetPath, request.Data.Filename);
+                string filePath = Path.Combine(targetPath, request.Data.Filename);
 
                 // This rejects names such as "..\x" that would resolve outside the target folder.
-                if (!IsInsideFolder(targetPath, p))
+                if (!IsInsideFolder(targetPath, filePath))
                 {
                     ConsoleCLIHubHelper.WriteErrorMessage("The document file name is not valid.", request.Data.Filename);
                     return false;
                 }
 
                 // An existing file with the same name is overwritten.
-                File.WriteAllBytes(p, request.Data.File);
-                ConsoleCLIHubHelper.WriteCommandResponse("Downloaded to " + p, outputPath);
+                File.WriteAllBytes(filePath, request.Data.File);
+                ConsoleCLIHubHelper.WriteCommandResponse("Downloaded to " + filePath, outputPath);
                 return true;
             }
 
