@@ -24,10 +24,10 @@ namespace Daldevel.Hub.CLI.Commands
             Console.WriteLine("- Command ...");
             // Scans only the running assembly; a command is listed only if its class has
             // CommandClass and its method has CommandName.
-            var commandClassTypes = System.Reflection.Assembly.GetExecutingAssembly().GetTypes().Where(w =>
+            var commandClassTypes = Assembly.GetExecutingAssembly().GetTypes().Where(w =>
                 w.GetCustomAttributes().OfType<CommandClassAttribute>().Any());
 
-            List<String> commands = new List<string>();
+            var commands = new List<string>();
             foreach (var type in commandClassTypes)
             {
                 foreach (var method in type.GetMethods())

@@ -34,9 +34,7 @@ namespace Daldevel.Hub.CLI.Commands
             if (CLIHubManager.blockCommandReWriteConsole == false)
                 Console.WriteLine("Delete entry...");
 
-            var argsList = args.ToList();
-
-            var idArg = argsList.FirstOrDefault(x => x.Key == "ID");
+            var idArg = args.FirstOrDefault(x => x.Key == "ID");
 
             if (string.IsNullOrEmpty(idArg.Value))
             {
@@ -177,11 +175,7 @@ namespace Daldevel.Hub.CLI.Commands
             }
 
             if (CLIHubManager.blockCommandReWriteConsole == false)
-            {
-                var entryEmpty = new T();
-
-                Console.WriteLine($"Update {entryEmpty.GetEntryTypeName()} entry...");
-            }
+                Console.WriteLine($"Update {new T().GetEntryTypeName()} entry...");
 
             // A missing ID key, or one given with no value, counts as the empty ID, which the check
             // below refuses.

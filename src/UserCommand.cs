@@ -15,9 +15,8 @@ namespace Daldevel.Hub.CLI.Commands
         [CommandName(CommandName = "whoami")]
         public bool WhoAmI(KeyValuePair<string, string>[] args, string outputPath)
         {
-            string userData;
             // Looks up the "usr" claim decoded from the id token; claim lookup ignores case.
-            if (AuthenticationManager.AuthenticationResult.UserData.TryGetValue("usr", out userData))
+            if (AuthenticationManager.AuthenticationResult.UserData.TryGetValue("usr", out var userData))
             {
                 // The claim is written as a JSON string, so it is quoted in the output.
                 ConsoleCLIHubHelper.WriteCommandResponse(Newtonsoft.Json.JsonConvert.SerializeObject(userData), outputPath);

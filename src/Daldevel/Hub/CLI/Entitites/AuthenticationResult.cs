@@ -62,7 +62,7 @@ namespace Daldevel.Hub.CLI.Entitites
         {
             // Only parses the id token without validating the signature; a malformed token throws
             // here.
-            var jwtToken = (new JwtSecurityTokenHandler()).ReadJwtToken(IDToken);
+            var jwtToken = new JwtSecurityTokenHandler().ReadJwtToken(IDToken);
 
             // Claim names compare case-insensitively, so "usr" and "USR" hit the same entry; each
             // claim value is flattened with ToString.
